@@ -1,0 +1,81 @@
+using System;
+using System.Reflection;
+using Access;
+using Access.Base;
+using Access.Interop;
+using Access.Interop.Native;
+using Access.Draft;
+
+namespace CalveDor.Structures
+{
+	public class NextCaseFlowFragment : IElravoObject, IConnectable, IFlowFragment, INextCase
+	{
+		public const ushort ClassId = 65521;
+		public const ushort TemplateId = 47737;
+		public NextCaseFlowFragment()
+		{
+			ObjectHandle = null;
+		}
+		
+		public NextCaseFlowFragment(uint aObjectId)
+		{
+			ObjectHandle = Repository.GetObject(aObjectId);
+			if(ObjectHandle == null)
+				throw new Exception($"Object 0x{aObjectId:X} could not be found.");
+			ObjectHandle.CopyClassDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			ObjectHandle.CopyTemplateDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+		
+		public NextCaseFlowFragment(string aName)
+		{
+			ObjectHandle = Repository.GetObjectByName(65521, aName);
+			if(ObjectHandle == null)
+				throw new Exception($"Object {aName} could not be found.");
+			ObjectHandle.CopyClassDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			ObjectHandle.CopyTemplateDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+		
+		public NextCaseFlowFragment(Access.Interop.Native.Reference aReference)
+		{
+			ObjectHandle = Access.Interop.Convert.ReferenceToDataObject(aReference);
+			ObjectHandle.CopyClassDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			ObjectHandle.CopyTemplateDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+		
+		public NextCaseFlowFragment(Access.Base.Reference aReference)
+		{
+			ObjectHandle = aReference.ToObject;
+			ObjectHandle.CopyClassDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			ObjectHandle.CopyTemplateDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+		
+		public NextCaseFlowFragment(Access.Base.IDataObject aObject)
+		{
+			ObjectHandle = aObject;
+			ObjectHandle.CopyClassDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			ObjectHandle.CopyTemplateDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+		
+		public Access.Base.IDataObject ObjectHandle { get; private set; }
+
+		public Access.Interop.Native.Reference Ref => Access.Interop.Convert.DataObjectToReference(ObjectHandle);
+
+		public System.Collections.Generic.List<Connection> Connections { get; set; }
+		public Access.Base.Reference Parent { get; set; }
+		public Access.Base.ListReference Children { get; set; }
+		public Access.Base.ListReference Attachments { get; set; }
+		public Access.Base.Reference Image { get; set; }
+		public string Name { get; set; }
+		public string TechnicalName { get; set; }
+		public string Description { get; set; }
+		public Access.Base.Byte4 Color { get; set; }
+		public Access.Base.ListReference Tutorials { get; set; }
+		public string FragmentName { get; set; }
+		public string ToDoDetails { get; set; }
+		public string ToDoDetailsOverride { get; set; }
+		public string ToDoSummary { get; set; }
+		public string ToDoSummaryOverride { get; set; }
+		public string WallID { get; set; }
+		public sbyte Side { get; set; }
+	}
+}

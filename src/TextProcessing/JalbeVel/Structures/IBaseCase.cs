@@ -1,0 +1,7 @@
+namespace CalveDor.Structures
+{
+    public interface IBaseCase
+    {
+        string CaseName { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using Access.Base;
+
+namespace CalveDor.Structures
+{
+    public interface IBaseHiddenObjectScene
+    {
+        ListReference References { get; set; }
+    
+    	string FragmentName { get; set; }
+    
+    	string Notes { get; set; }
+    
+    	string ToDoDetails { get; set; }
+    
+    	string ToDoDetailsOverride { get; set; }
+    
+    	string ToDoSummary { get; set; }
+    
+    	string ToDoSummaryOverride { get; set; }
+    
+    	string WallID { get; set; }
+    
+    	sbyte Position { get; set; }
+    
+    	sbyte Side { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Access.Base;
+using Access.Draft;
+
+namespace CalveDor.Structures
+{
+    public interface IInstruction
+    {
+        List<Connection> Connections { get; set; }
+    
+    	Reference Parent { get; set; }
+    
+    	string Name { get; set; }
+    
+    	string TechnicalName { get; set; }
+    
+    	string Expression { get; set; }
+    
+    	Byte4 Color { get; set; }
+    }
+}

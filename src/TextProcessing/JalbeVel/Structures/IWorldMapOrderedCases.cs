@@ -1,0 +1,7 @@
+namespace CalveDor.Structures
+{
+    public interface IWorldMapOrderedCases
+    {
+        string OrderedCases { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using CalveDor.Structures;
+
+namespace CalveDor
+{
+    public static class IElravoDialogExtension
+    {
+        public static List<string> GetBackgrounds(this IElravoDialog dialog)
+        {
+            if (dialog.Backgrounds == null)
+            {
+                return new List<string>();
+            }
+
+            try
+            {
+                var backgrounds = dialog.Backgrounds.Deserialize<Entity>();
+                var backgroundList = new List<string>(backgrounds.Count);
+
+                foreach (var background in backgrounds)
+                {
+                    backgroundList.Add($"BG_{background.Name.Replace(" ", "_")}");
+                }
+
+                return backgroundList;
+            }
+            catch
+            {
+                return new List<string>();
+            }
+        }
+    }
+}

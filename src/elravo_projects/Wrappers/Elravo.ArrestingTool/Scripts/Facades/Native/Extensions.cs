@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Access.Base;
+
+namespace CalveDor
+{
+    public static class ListReferenceExtensions
+    {
+        public static List<T> Deserialize<T>(this ListReference self) where T : class
+        {
+            if (self.List == null)
+            {
+                return new List<T>();
+            }
+
+            var list = self.List.ToManagedList();
+
+            var results = new List<T>(list.Count);
+            foreach (var reference in list)
+            {
+                var type = typeof(T);
+                var val = Activator.CreateInstance(type, reference) as T;
+                results.Add(val);
+            }
+
+            return results;
+        }
+    }
+}
