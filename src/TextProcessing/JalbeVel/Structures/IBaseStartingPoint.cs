@@ -1,0 +1,6 @@
+namespace CalveDor.Structures
+{
+    public interface IBaseStartingPoint
+    {
+    }
+}
