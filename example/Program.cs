@@ -7,7 +7,7 @@ using CalveDor;
 using CalveDor.Structures;
 
 var casePath = args.Length > 0 ? args[0] : System.IO.Path.Combine(AppContext.BaseDirectory, "case.xml");
-var mainCharacter = args.Length > 1 ? args[1] : "Inspector Calve";
+var mainCharacter = args.Length > 1 ? args[1] : args.Length == 0 ? "Inspector Calve" : null;
 
 JalbeVel.Log = message => Console.WriteLine($"[log] {message}");
 JalbeVel.LogError = message => Console.WriteLine($"[error] {message}");
@@ -32,15 +32,21 @@ for (var available = Available(); available.Count > 0; available = Available())
 
 Console.WriteLine("Chapters: " + string.Join(", ", JalbeVel.GetFragmentObjectIdOfAllChapter().Select(id => $"0x{id:X}")));
 Console.WriteLine("Progression: " + JalbeVel.GetProgression());
-var character = JalbeVel.GetMainCharacterByName(mainCharacter);
-Console.WriteLine($"Main character {mainCharacter}: {new Entity(character.Ref).TechnicalName}, age {character.Age}");
+if (mainCharacter != null)
+{
+    var character = JalbeVel.GetMainCharacterByName(mainCharacter);
+    Console.WriteLine($"Main character {mainCharacter}: {new Entity(character.Ref).TechnicalName}, age {character.Age}");
+}
+
 JalbeVel.Shutdown();
 
 static List<IElravoObject> Available()
 {
     return Of<BaseDialogue>().Concat(Of<BaseStarsWall>()).Concat(Of<BaseTimeWall>())
         .Concat(Of<BaseHiddenObjectScene>()).Concat(Of<BaseHiddenClue>()).Concat(Of<Minigame>())
-        .Concat(Of<BaseKill>()).Concat(Of<NextCase>()).ToList();
+        .Concat(Of<BaseKill>()).Concat(Of<NextCase>()).Concat(Of<BaseArrest>()).Concat(Of<ArrestDialog>())
+        .Concat(Of<ExaminationDialog>()).Concat(Of<MeetingDialog>()).Concat(Of<KillDialog>())
+        .Concat(Of<IncludedCharacters>()).Concat(Of<BreakingChange>()).ToList();
 }
 
 static IEnumerable<IElravoObject> Of<T>() where T : IElravoObject
