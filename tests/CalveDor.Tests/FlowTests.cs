@@ -124,6 +124,12 @@ namespace CalveDor.Tests
             var todo = JalbeVel.GetNextFragmentsRecursive();
 
             Assert.Equal(new[] { null, typeof(NextCase), typeof(BaseHiddenClue) }, todo.Select(f => f?.GetType()));
+
+            JalbeVel.ResetProgression();
+            JalbeVel.Shutdown();
+            Play(Cases.Fragment(1, 61404, "Start", 2, 3, 4), Cases.Fragment(2, 3044, "Wall", 3),
+                Cases.Fragment(3, 25796, "Hos_Hall"), Cases.Fragment(4, 25796, "Hos_Cellar"));
+            Assert.Equal(new uint[] { 2, 3, 4 }, JalbeVel.GetNextFragmentsRecursive().Select(f => f.Ref.ObjectId));
         }
 
         [Fact]

@@ -408,7 +408,7 @@ namespace CalveDor
             {
                 if (IsListAlreadyContainsReference(list, reference))
                 {
-                    break;
+                    continue;
                 }
 
                 if (!mProgressionManager.IsFragmentCompleted(reference))
@@ -436,7 +436,7 @@ namespace CalveDor
             {
                 if (IsListAlreadyContainsReference(list, reference))
                 {
-                    break;
+                    continue;
                 }
 
                 if (mProgressionManager.IsFragmentCompleted(reference))
