@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Access;
+using Access.Base;
+using Access.Draft;
+using Access.Interop;
+using Native = Access.Interop.Native;
+
+namespace CalveDor.Structures
+{	
+	#region ElravoObjects
+	
+	public class IncludedCharactersFlowFragment : IElravoObject, IConnectable, IFlowFragment, IIncludedCharacters
+	{
+		public const ushort ClassId = 65521;
+		public const ushort TemplateId = IncludedCharacters.TemplateId;
+		
+		public IncludedCharactersFlowFragment()
+		{
+			ObjectHandle = null;
+		}
+		
+		public IncludedCharactersFlowFragment( uint aObjectId )
+		{
+			ObjectHandle = Repository.GetObject( aObjectId );
+			if ( ObjectHandle == null )
+			{
+				throw new Exception( string.Format("Object 0x{0:X} could not be found.", aObjectId) );
+			}
+
+			ObjectHandle.CopyClassDataToManaged( this );
+			ObjectHandle.CopyTemplateDataToManaged( this );
+		}
+		
+		public IncludedCharactersFlowFragment( string aName )
+		{
+			ObjectHandle = Repository.GetObjectByName( IncludedCharactersFlowFragment.ClassId, aName );
+			if ( ObjectHandle == null )
+			{
+				throw new Exception( string.Format("Object {0} could not be found.", aName) );
+			}
+
+			ObjectHandle.CopyClassDataToManaged( this );
+			ObjectHandle.CopyTemplateDataToManaged( this );
+		}
+		
+		public IncludedCharactersFlowFragment( Native.Reference aReference )
+		{
+			ObjectHandle = Access.Interop.Convert.ReferenceToDataObject( aReference );
+			ObjectHandle.CopyClassDataToManaged( this );
+			ObjectHandle.CopyTemplateDataToManaged( this );
+		}
+		
+		public IncludedCharactersFlowFragment( Reference aReference )
+		{
+			ObjectHandle = aReference.ToObject;
+			ObjectHandle.CopyClassDataToManaged( this );
+			ObjectHandle.CopyTemplateDataToManaged( this );
+		}
+		
+		public IncludedCharactersFlowFragment( IDataObject aObject )
+		{
+			ObjectHandle = aObject;
+			ObjectHandle.CopyClassDataToManaged( this );
+			ObjectHandle.CopyTemplateDataToManaged( this );
+		}
+		
+		public IDataObject ObjectHandle
+		{
+			get;
+			private set;
+		}
+		
+		public Native.Reference Ref
+		{
+			get { return Access.Interop.Convert.DataObjectToReference( ObjectHandle ); }
+		}
+		
+		public List<Connection> Connections { get; set; }
+		public Reference Parent { get; set; }
+		public ListReference Children { get; set; }
+		public ListReference Attachments { get; set; }
+		public Reference Image { get; set; }
+		public string Name { get; set; }
+		public string TechnicalName { get; set; }
+		public string Description { get; set; }
+		public Byte4 Color { get; set; }		
+		public ListReference ActiveCharacters { get; set; }
+		public ListReference InactiveCharacters { get; set; }
+	}
+	#endregion
+}
