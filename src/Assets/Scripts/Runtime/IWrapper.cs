@@ -114,7 +114,6 @@ namespace CalveDor
         /// <returns>The deserialized object</returns>
         IElravoObject Deserialize(Reference reference);
 
-        //New functions
         IList<IElravoObject> GetNextFragmentsRecursive();
 
         IList<T> GetFragmentsOfType<T>() where T : IElravoObject;

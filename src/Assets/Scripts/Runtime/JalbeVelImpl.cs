@@ -53,11 +53,11 @@ namespace CalveDor
 
                 if (type.IsClass && typeof(IElravoClass).IsAssignableFrom(type))
                 {
-                    var templateIDField = type.GetField("ClassId", BindingFlags.Public | BindingFlags.Static);
-                    if (templateIDField != null)
+                    var classIDField = type.GetField("ClassId", BindingFlags.Public | BindingFlags.Static);
+                    if (classIDField != null)
                     {
-                        ushort templateID = (ushort)templateIDField.GetValue(null);
-                        mClassIDToType.Add(templateID, type);
+                        ushort classID = (ushort)classIDField.GetValue(null);
+                        mClassIDToType.Add(classID, type);
                     }
                     else
                     {
@@ -96,7 +96,7 @@ namespace CalveDor
         public void SetupDefaultFirstFragment()
         {
             Query query = new Query();
-            query.Prototypes().With(ItemType.DataObjects, new uint[] { 61404u }).Execute();
+            query.Prototypes().With(ItemType.DataObjects, new uint[] { BaseStartingPoint.TemplateId }).Execute();
 
             if (query.Result.Count > 1)
             {
@@ -116,7 +116,7 @@ namespace CalveDor
         public void SetupFirstFragmentFromObjectId(uint fragmentId)
         {
             var query = new Query();
-            query.Prototypes().With(ItemType.DataObjects, new uint[] { 61404u, 3044u }).Execute();
+            query.Prototypes().With(ItemType.DataObjects, new uint[] { BaseStartingPoint.TemplateId, BaseStarsWall.TemplateId }).Execute();
             foreach (var item in query.Result)
             {
                 if (item.Ref.ObjectId == fragmentId)
@@ -217,8 +217,7 @@ namespace CalveDor
                 else
                 {
                     mAvailableFragments.Add(toReference);
-                    var hWrapper = this;
-                    if (hWrapper.IsFragmentCompleted(toReference.Ref.ObjectId))
+                    if (IsFragmentCompleted(toReference.Ref.ObjectId))
                     {
                         ManageNewAvailableFragments(toReference);
                     }
@@ -236,15 +235,11 @@ namespace CalveDor
             mFragmentPrevious.Clear();
         }
 
-        #region Convertion util functions
+        #region Conversion util functions
 
         public TFlowFragment ConvertElravoType<TFlowFragment>(IElravoObject fragment) where TFlowFragment : IElravoObject
         {
-            var nativeDataObject = fragment.Ref;
-
-            TFlowFragment templateObject = (TFlowFragment) Activator.CreateInstance(typeof(TFlowFragment), nativeDataObject);
-
-            return templateObject;
+            return (TFlowFragment) Activator.CreateInstance(typeof(TFlowFragment), fragment.Ref);
         }
 
         // Used when we want a fragments like Dialog, starWall etc
@@ -257,15 +252,15 @@ namespace CalveDor
         public IList<T> FindFragmentsOfType<T>(bool canBeCompleted = false) where T : IElravoObject
         {
             Query q = new Query();
-            var priority = new uint[] // All types of DataObject you need
+            var classIds = new uint[] // All types of DataObject you need
             {
-                65521u,
-                65489u,
-                65369u,
-                65296u,
+                Structures.FlowFragment.ClassId,
+                Structures.Dialogue.ClassId,
+                Spot.ClassId,
+                Location.ClassId,
             };
             
-            q.Prototypes().With(ItemType.Templates, priority);
+            q.Prototypes().With(ItemType.Templates, classIds);
             // Get the results of the query as references to data objects.
             var results = q.Execute().Result;
             
@@ -274,49 +269,49 @@ namespace CalveDor
         
         public IList<uint> GetFragmentObjectIdOfAllChapter()
         {
-            var starIDs = new List<uint>();
-            var starts = FindFragmentsOfType<BaseStarsWall>();
+            var chapterIDs = new List<uint>();
+            var starsWalls = FindFragmentsOfType<BaseStarsWall>();
 
             int i = -1;
             var aRef = FirstFragment;
-            starIDs.Add(FirstFragment.ObjectId);
-            for (int index = 0; index < starts.Count+1; index++)
+            chapterIDs.Add(FirstFragment.ObjectId);
+            for (int index = 0; index < starsWalls.Count+1; index++)
             {
                 i++;
-                if (starts.Count > i)
+                if (starsWalls.Count > i)
                 {
-                    aRef = starts[i].Ref;
+                    aRef = starsWalls[i].Ref;
                 }
                 
                 
-                if (!starIDs.Contains(aRef.ObjectId))
+                if (!chapterIDs.Contains(aRef.ObjectId))
                 {
-                    starIDs.Add(aRef.ObjectId);
+                    chapterIDs.Add(aRef.ObjectId);
                 }
             }
 
-            return starIDs;
+            return chapterIDs;
         }
 
         public IDictionary<ushort, object> GetNextFragments(IElravoObject obj)
         {
             Dictionary<ushort, object> objs = new Dictionary<ushort, object>();
             var targetFragments = FindNextFragments(obj.Ref);
-            objs.Add(3572,GetListForType<BaseArrest>(targetFragments));
-            objs.Add(47730,GetListForType<ArrestDialog>(targetFragments));
-            objs.Add(61609,GetListForType<BaseDialogue>(targetFragments));
-            objs.Add(47717,GetListForType<ExaminationDialog>(targetFragments));
-            objs.Add(47731,GetListForType<MeetingDialog>(targetFragments));
-            objs.Add(51609,GetListForType<BaseHiddenClue>(targetFragments));
-            objs.Add(25796,GetListForType<BaseHiddenObjectScene>(targetFragments));
-            objs.Add(34175,GetListForType<BaseKill>(targetFragments));
-            objs.Add(47729,GetListForType<KillDialog>(targetFragments));
-            objs.Add(21925,GetListForType<Minigame>(targetFragments));
-            objs.Add(3044,GetListForType<BaseStarsWall>(targetFragments));
-            objs.Add(44675,GetListForType<BaseTimeWall>(targetFragments));
-            objs.Add(47737,GetListForType<NextCase>(targetFragments));
-            objs.Add(47720,GetListForType<IncludedCharacters>(targetFragments));
-            objs.Add(47745,GetListForType<BreakingChange>(targetFragments));
+            objs.Add(BaseArrest.TemplateId,GetListForType<BaseArrest>(targetFragments));
+            objs.Add(ArrestDialog.TemplateId,GetListForType<ArrestDialog>(targetFragments));
+            objs.Add(BaseDialogue.TemplateId,GetListForType<BaseDialogue>(targetFragments));
+            objs.Add(ExaminationDialog.TemplateId,GetListForType<ExaminationDialog>(targetFragments));
+            objs.Add(MeetingDialog.TemplateId,GetListForType<MeetingDialog>(targetFragments));
+            objs.Add(BaseHiddenClue.TemplateId,GetListForType<BaseHiddenClue>(targetFragments));
+            objs.Add(BaseHiddenObjectScene.TemplateId,GetListForType<BaseHiddenObjectScene>(targetFragments));
+            objs.Add(BaseKill.TemplateId,GetListForType<BaseKill>(targetFragments));
+            objs.Add(KillDialog.TemplateId,GetListForType<KillDialog>(targetFragments));
+            objs.Add(Minigame.TemplateId,GetListForType<Minigame>(targetFragments));
+            objs.Add(BaseStarsWall.TemplateId,GetListForType<BaseStarsWall>(targetFragments));
+            objs.Add(BaseTimeWall.TemplateId,GetListForType<BaseTimeWall>(targetFragments));
+            objs.Add(NextCase.TemplateId,GetListForType<NextCase>(targetFragments));
+            objs.Add(IncludedCharacters.TemplateId,GetListForType<IncludedCharacters>(targetFragments));
+            objs.Add(BreakingChange.TemplateId,GetListForType<BreakingChange>(targetFragments));
             return objs;
         }
         
@@ -383,8 +378,7 @@ namespace CalveDor
                 return null;
             }
 
-            IElravoObject data = (IElravoObject) Activator.CreateInstance(type, obj);
-            return data;
+            return (IElravoObject) Activator.CreateInstance(type, obj);
         }
         
         public IList<IElravoObject> GetNextFragmentsRecursive()
@@ -465,7 +459,7 @@ namespace CalveDor
             {
                 foreach (Access.Draft.ConnectionPart segment in connection)
                 {
-                    if (segment.Target.ToObject.ClassId == 65520)
+                    if (segment.Target.ToObject.ClassId == Structures.Jump.ClassId)
                     {
                         Structures.Jump jump = new Structures.Jump(segment.Target);
                         Access.Draft.ConnectionPart conn = new Access.Draft.ConnectionPart(jump.Connection.ToObject);
@@ -487,10 +481,10 @@ namespace CalveDor
             mTargetRef = target;
             
             Query q = new Query();
-            var priority = new uint[] // All types of elravoData you need
+            var classIds = new uint[] // All types of elravoData you need
             {
-                65521u,
-                65489u
+                Structures.FlowFragment.ClassId,
+                Structures.Dialogue.ClassId
             };
 
             if (mCurrentInstanceHelper != null)
@@ -500,7 +494,7 @@ namespace CalveDor
 
             mCurrentInstanceHelper = this;
 
-            q.Prototypes().With(ItemType.Templates, priority)
+            q.Prototypes().With(ItemType.Templates, classIds)
                 .FilterBy(IsConnectedToTarget);
 
             var results = q.Execute().Result;
@@ -551,13 +545,13 @@ namespace CalveDor
 
         private bool IsConnectedToTargetImpl(ref Access.Interop.Native.DataObject aObject, uint aId)
         {
-            if (aObject.ClassId == 65521)
+            if (aObject.ClassId == Structures.FlowFragment.ClassId)
             {
                 return
                     IsConnectedToTargetForType(aId, id => new Structures.FlowFragment(id));
             }
 
-            if (aObject.ClassId == 65489)
+            if (aObject.ClassId == Structures.Dialogue.ClassId)
             {
                 return
                     IsConnectedToTargetForType(aId, id => new Structures.Dialogue(id));
@@ -650,13 +644,13 @@ namespace CalveDor
 
         public BaseCharacter GetMainCharacterByName(string name)
         {
-            var nameTemplate = new Access.Base.TemplateMemberId(36421,
+            var nameTemplate = new Access.Base.TemplateMemberId(BaseCharacter.TemplateId,
                 "Name");
             
             Query q = new Query();
             var characters = new uint[] // All types of elravoData you need
             {
-                36421u
+                BaseCharacter.TemplateId
             };
 
             // Get me all data objects with the above ID
@@ -739,8 +733,7 @@ namespace CalveDor
                 
                 var results = query.Optimize().Execute().Result;
 
-                var fragments = GetListForType<T>(results);
-                return fragments;
+                return GetListForType<T>(results);
             }
             finally
             {
