@@ -33,7 +33,7 @@ namespace CalveDor
 
         public void LogSuccess()
         {
-            JalbeVel.Log($"Elravo Repository initialize with raw data");
+            JalbeVel.Log("Elravo Repository initialize with raw data");
         }
 
         public void LogException(ImportExportException e)

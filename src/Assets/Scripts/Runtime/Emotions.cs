@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace CalveDor
 {
     // emotion parameter for an image, same as sbyte

@@ -107,11 +107,11 @@ namespace CalveDor
                             break;
                     }
 
-                    var vignetteClassMemberId = new Entity(vignettes[i].Ref);
+                    var vignetteEntity = new Entity(vignettes[i].Ref);
 
                     if (string.IsNullOrEmpty(vignetteName))
                     {
-                        vignetteName = vignetteClassMemberId.TechnicalName;
+                        vignetteName = vignetteEntity.TechnicalName;
                     }
                     else
                     {

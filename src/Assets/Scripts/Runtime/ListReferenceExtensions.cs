@@ -18,8 +18,7 @@ namespace CalveDor
             var results = new List<T>(list.Count);
             foreach (var reference in list)
             {
-                var type = typeof(T);
-                var val = Activator.CreateInstance(type, reference) as T;
+                var val = Activator.CreateInstance(typeof(T), reference) as T;
                 results.Add(val);
             }
 

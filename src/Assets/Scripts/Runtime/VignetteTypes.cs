@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace CalveDor
 {
     // vignette type for an image, same as sbyte
