@@ -52,7 +52,7 @@ namespace CalveDor.Structures
         /// </summary>
         public BaseStartingPointFlowFragment(string aName)
         {
-			ObjectHandle = Repository.GetObjectByName(65521, aName);
+			ObjectHandle = Repository.GetObjectByName(ClassId, aName);
 			if (ObjectHandle == null)
 			{
 				throw new Exception(string.Format("Object {0} could not be found.", aName));

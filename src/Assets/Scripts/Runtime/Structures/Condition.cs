@@ -56,7 +56,7 @@ namespace CalveDor.Structures
         /// </summary>
         public Condition(string aName)
         {
-			ObjectHandle = Repository.GetObjectByName(65485, aName);
+			ObjectHandle = Repository.GetObjectByName(ClassId, aName);
 			if (ObjectHandle == null)
 			{
 				throw new Exception(string.Format("Object {0} could not be found.", aName));

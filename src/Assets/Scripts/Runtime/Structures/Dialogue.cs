@@ -59,7 +59,7 @@ namespace CalveDor.Structures
         /// </summary>
         public Dialogue(string aName)
         {
-			ObjectHandle = Repository.GetObjectByName(65489, aName);
+			ObjectHandle = Repository.GetObjectByName(ClassId, aName);
 			if (ObjectHandle == null)
 			{
 				throw new Exception(string.Format("Object {0} could not be found.", aName));

@@ -31,7 +31,7 @@ namespace CalveDor.Structures
 
         public KillZoomOutDialogueFragment(string aName)
         {
-            this.ObjectHandle = Access.Repository.GetObjectByName(65503, aName);
+            this.ObjectHandle = Access.Repository.GetObjectByName(ClassId, aName);
             if (this.ObjectHandle == null)
             {
                 throw new System.Exception(string.Format("Object {0} could not be found.", aName));

@@ -45,7 +45,7 @@ namespace CalveDor.Structures
 
         public Location(string aName)
         {
-            this.ObjectHandle = Access.Repository.GetObjectByName(65296, aName);
+            this.ObjectHandle = Access.Repository.GetObjectByName(ClassId, aName);
             if (this.ObjectHandle == null)
             {
                 throw new System.Exception(string.Format("Object {0} could not be found.", aName));

@@ -28,7 +28,7 @@ namespace CalveDor.Structures
 		
 		public NextCaseFlowFragment(string aName)
 		{
-			ObjectHandle = Repository.GetObjectByName(65521, aName);
+			ObjectHandle = Repository.GetObjectByName(ClassId, aName);
 			if(ObjectHandle == null)
 				throw new Exception($"Object {aName} could not be found.");
 			ObjectHandle.CopyClassDataToManaged(this, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
