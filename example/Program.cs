@@ -35,7 +35,8 @@ Console.WriteLine("Progression: " + JalbeVel.GetProgression());
 if (mainCharacter != null)
 {
     var character = JalbeVel.GetMainCharacterByName(mainCharacter);
-    Console.WriteLine($"Main character {mainCharacter}: {new Entity(character.Ref).TechnicalName}, age {character.Age}");
+    Console.WriteLine(character == null ? $"No character is named {mainCharacter}"
+        : $"Main character {mainCharacter}: {new Entity(character.Ref).TechnicalName}, age {character.Age}");
 }
 
 JalbeVel.Shutdown();

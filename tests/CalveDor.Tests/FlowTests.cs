@@ -152,6 +152,7 @@ namespace CalveDor.Tests
 
             Assert.Equal(51u, JalbeVel.GetMainCharacterByName("Dora Veld").Ref.ObjectId);
             Assert.Equal(50u, JalbeVel.GetMainCharacterByName("Insp?ctor *").Ref.ObjectId);
+            Assert.Null(JalbeVel.GetMainCharacterByName("Nobody"));
         }
     }
 }

@@ -103,6 +103,15 @@ namespace CalveDor.Tests
                 v => Assert.Equal(("VG_Old_Safe", VignetteTypes.NotSet, "Line22.VignetteName2"), (v.Name, v.VignetteType, v.TechnicalName)));
             Assert.Equal(new[] { "Torn Letter", "Silver Key" }, new BaseHiddenClue(5u).GetClues().Select(c => c.Name));
             Assert.Equal(MinigameType.ExtractInfo, new Minigame(9u).GetMinigameType());
+
+            JalbeVel.SetupRepository(Cases.Bytes(Cases.Fragment(1, 61404, "Start"), Cases.Obj(2, 65489, 61609, Cases.Member("Backgrounds", "65")
+                + Cases.Obj(21, 65503, 47719, Cases.Member("TechnicalName", "Line21") + Cases.Member("Vignettes", "65"))),
+                Cases.Obj(65, 65518, 0, "")));
+            Assert.Empty(new BaseDialogue(2u).GetBackgrounds());
+            Assert.Empty(new SubDialogDialogueFragment(21u).GetVignettes());
+            Assert.Empty(new SubDialogDialogueFragment(21u).GetVignetteList());
+            Assert.Equal(new[] { "Failed to read the backgrounds of dialog 2", "Failed to read the vignettes of Line21",
+                "Failed to read the vignettes of Line21" }, Errors.Skip(1).Select(e => e.Split(" : ")[0]));
         }
 
         [Fact]

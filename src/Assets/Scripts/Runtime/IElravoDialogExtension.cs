@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using CalveDor.Structures;
 
@@ -24,8 +25,9 @@ namespace CalveDor
 
                 return backgroundList;
             }
-            catch
+            catch (Exception e)
             {
+                JalbeVel.LogError($"Failed to read the backgrounds of dialog {dialog.Ref.ObjectId} : {e.Message}");
                 return new List<string>();
             }
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using CalveDor.Structures;
 
@@ -66,8 +67,9 @@ namespace CalveDor
 
                 return vignetteList;
             }
-            catch
+            catch (Exception e)
             {
+                JalbeVel.LogError($"Failed to read the vignettes of {subdialog.TechnicalName} : {e.Message}");
                 return new List<string>();
             }
         }
@@ -125,8 +127,9 @@ namespace CalveDor
 
                 return vignetteList;
             }
-            catch
+            catch (Exception e)
             {
+                JalbeVel.LogError($"Failed to read the vignettes of {subdialog.TechnicalName} : {e.Message}");
                 return new List<Vignette>();
             }
         }

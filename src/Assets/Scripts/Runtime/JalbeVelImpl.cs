@@ -111,6 +111,7 @@ namespace CalveDor
             {
                 FirstFragment = query.Result[0].Ref;
             }
+            query.Dispose();
         }
 
         public void SetupFirstFragmentFromObjectId(uint fragmentId)
@@ -124,6 +125,7 @@ namespace CalveDor
                     FirstFragment = item.Ref;
                 }
             }
+            query.Dispose();
         }
         
         public void SetupRepository(IRepositoryInitializer repository, IFragmentLoader fragmentLoader = null)
@@ -263,6 +265,7 @@ namespace CalveDor
             q.Prototypes().With(ItemType.Templates, classIds);
             // Get the results of the query as references to data objects.
             var results = q.Execute().Result;
+            q.Dispose();
             
             return GetListForType<T>(results);
         }
@@ -500,6 +503,7 @@ namespace CalveDor
             var results = q.Execute().Result;
 
             mCurrentInstanceHelper = null;
+            q.Dispose();
             
             return results;
         }
@@ -658,9 +662,10 @@ namespace CalveDor
              .WhereMember(nameTemplate, Compare.MatchesPattern, name);
     
             q.Execute();
+            q.Dispose();
             
             // Create a IElravoObject out of the reference for data easy access
-            return new BaseCharacter(q.Result[0]);
+            return q.Result.Count > 0 ? new BaseCharacter(q.Result[0]) : null;
         }
 
         public void CompleteFragment(uint id)
