@@ -104,7 +104,8 @@ namespace CalveDor.Tests
             Assert.Equal(new[] { "Torn Letter", "Silver Key" }, new BaseHiddenClue(5u).GetClues().Select(c => c.Name));
             Assert.Equal(MinigameType.ExtractInfo, new Minigame(9u).GetMinigameType());
 
-            JalbeVel.SetupRepository(Cases.Bytes(Cases.Fragment(1, 61404, "Start"), Cases.Obj(2, 65489, 61609, Cases.Member("Backgrounds", "65")
+            JalbeVel.SetupRepository(Cases.Bytes(Cases.Fragment(1, 61404, "Start"),
+                Cases.Obj(2, 65489, 61609, Cases.Member("Backgrounds", "65")
                 + Cases.Obj(21, 65503, 47719, Cases.Member("TechnicalName", "Line21") + Cases.Member("Vignettes", "65"))),
                 Cases.Obj(65, 65518, 0, "")));
             Assert.Empty(new BaseDialogue(2u).GetBackgrounds());
